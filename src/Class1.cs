@@ -1,0 +1,6 @@
+namespace WPF_8words_T2_Distributable.App_Code
+{
+    public class map
+    {
+    }
+}
