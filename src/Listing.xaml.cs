@@ -118,6 +118,7 @@ namespace WPF_8words_T2_Distributable
             int water = this.t4s.waterScore.StemElementTotalScore + this.t4s.waterScore.BranchElementTotalScore;
             int fire = this.t4s.fireScore.StemElementTotalScore + this.t4s.fireScore.BranchElementTotalScore;
             int earth = this.t4s.earthScore.StemElementTotalScore + this.t4s.earthScore.BranchElementTotalScore;
+            this.t4s.fiveElementAvg = setFinalFiveElementAvg(gold, wood, water, fire, earth);
 
             this.UC1.goldScore.Content = gold;
             this.UC1.woodScore.Content = wood;
