@@ -208,24 +208,24 @@ namespace WPF_8words_T2_Distributable {
 
             string from = "requests@mailhost.example";
             string to = tboxEmail.Text;
-            MailAddress f1 = new MailAddress(from);
-            MailAddress t1 = new MailAddress(to);
-
-            MailMessage msg = new MailMessage(t1, f1);
-            msg.Subject = "Read-On Submission from myLittle 8-Words";
-            msg.Body = setMailMsg();
-            msg.IsBodyHtml = true;
-            SmtpClient smtpClient = new SmtpClient();
-            smtpClient.Host = "smtp.mailhost.example";
-            smtpClient.Port = 25;
-            smtpClient.EnableSsl = true; 
-            smtpClient.DeliveryMethod = SmtpDeliveryMethod.Network; 
-            smtpClient.Credentials = new System.Net.NetworkCredential("requests@mailhost.example", "<SMTP_PASSWORD>"); 
-            smtpClient.Timeout = 10000; 
-            smtpClient.UseDefaultCredentials = false;
-
             try
             {
+                MailAddress f1 = new MailAddress(from);
+                MailAddress t1 = new MailAddress(to);
+
+                MailMessage msg = new MailMessage(t1, f1);
+                msg.Subject = "Read-On Submission from myLittle 8-Words";
+                msg.Body = setMailMsg();
+                msg.IsBodyHtml = true;
+                SmtpClient smtpClient = new SmtpClient();
+                smtpClient.Host = "smtp.mailhost.example";
+                smtpClient.Port = 25;
+                smtpClient.EnableSsl = true; 
+                smtpClient.DeliveryMethod = SmtpDeliveryMethod.Network; 
+                smtpClient.UseDefaultCredentials = false;
+                smtpClient.Credentials = new System.Net.NetworkCredential("requests@mailhost.example", System.Configuration.ConfigurationManager.AppSettings["smtpPassword"]); 
+                smtpClient.Timeout = 10000; 
+
                 smtpClient.Send(msg);
                 System.Windows.MessageBox.Show("New on our List: Email has been delivered.<br/>", "Message Sent");
 
