@@ -36,19 +36,19 @@ namespace WPF_8words_T2_Distributable
             {
                 this.Title = "This Listing is for a lady, who is born on " + tDob.ToShortDateString();
             }
-            setTabDOB2();
+            setTabDOB();
             setTabScore();
             setTabFortune10();
         }
 
         private void btnMain_Click(object sender, RoutedEventArgs e)
         {
-            MainWindow aResult = new MainWindow();
-            aResult.Show();
+            MainWindow aMain = new MainWindow();
+            aMain.Show();
             this.Close();
         }
 
-        private void setTabDOB2()
+        private void setTabDOB()
         {                        
             this.UC1.yearStem.Content = this.t4s.yearStand.stem;
             this.UC1.yearBranch.Content = this.t4s.yearStand.branch;

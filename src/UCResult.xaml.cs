@@ -65,7 +65,7 @@ namespace WPF_8words_T2_Distributable {
             }
         }
 
-        private void setTabYearly2() {
+        private void setTabYearlyCollections() {
             string[] headers = new string[] { "Year", "Age", "For10", "For1", "NaYin", "ForMatches", "Score" };
 
             for (int i = 0; i < allYearly.Length; i++) {
@@ -77,7 +77,7 @@ namespace WPF_8words_T2_Distributable {
             }
         }
         
-        private void setTabYearly3() {
+        private void setTabYearlyTable() {
             string[] headers = new string[] { "Year", "Age", "For10", "For1", "NaYin", "Fortune Matches", "Score" };
             Table tbl = new Table();
 
@@ -106,7 +106,7 @@ namespace WPF_8words_T2_Distributable {
             }
         }
 
-        private void setTabYearly4() {
+        private void setTabYearlyHtml() {
             string[] headers = new string[] { "Year", "Age", "For10", "For1", "NaYin", "Fortune Matches", "Score" };
             string Content = "<table>"+"<tr>";
 
@@ -186,7 +186,7 @@ namespace WPF_8words_T2_Distributable {
         private string setMailMsg()
         {
             string mail = "Customer from \"myLittle 8-Words\" has requested for software upgrade<br/><br/>";
-            Encryption.encoder fname;
+            Encryption.encoder mailEncoder;
 
             mail += "Name: " + tboxLname.Text + "," + tboxFname.Text + "<br/>";
             mail += "Email: " + tboxEmail.Text.ToLower() + "<br/>";
@@ -197,9 +197,9 @@ namespace WPF_8words_T2_Distributable {
             mail += "DOB: " + tboxDOB.Text + "<br/>";
             mail += "At Time of the request: " + DateTime.Now.ToString() + "<br/>";
 
-            fname = new Encryption.encoder(mail);
+            mailEncoder = new Encryption.encoder(mail);
 
-            return fname.Encoded;
+            return mailEncoder.Encoded;
         }
 
         private bool isMailSentViaAdaptive()
