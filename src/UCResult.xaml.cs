@@ -34,8 +34,8 @@ namespace WPF_8words_T2_Distributable {
 
         private List<oneYearly> LoadCollectionData()
         {
-            List<oneYearly> lyearly = new List<oneYearly>(80);
-            for (int i = 0; i < 80; i++) lyearly.Add(new oneYearly());
+            List<oneYearly> lyearly = new List<oneYearly>(allYearly.Length);
+            for (int i = 0; i < allYearly.Length; i++) lyearly.Add(new oneYearly());
             return lyearly;
         }
 
@@ -85,7 +85,7 @@ namespace WPF_8words_T2_Distributable {
             tbl.Columns.Add(new TableColumn());
             tbl.RowGroups.Add(new TableRowGroup());
 
-            for (int s = 0; s < 80; s++) {
+            for (int s = 0; s < allYearly.Length; s++) {
                 tbl.RowGroups[0].Rows.Add(new TableRow());
                 if (s == 0) {
                     TableRow tr = tbl.RowGroups[0].Rows[s];

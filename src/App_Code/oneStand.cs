@@ -95,9 +95,9 @@ namespace WPF_8words_T2_Distributable.App_Code
         }
         private string get12Gongs(string dayStem)
         {
-            for (int i = 0; i < 10; i++)
+            for (int i = 0; i < cMap.arr10Stems.Length; i++)
             {
-                for (int j = 0; j < 13; j++)
+                for (int j = 0; j < cMap.twelveGong.Length; j++)
                 {
                     if (dayStem == cMap.twelveGongResult[i, 0] && branch == cMap.twelveGongResult[i, j])
                     {

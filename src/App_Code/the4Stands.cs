@@ -77,7 +77,7 @@ namespace WPF_8words_T2_Distributable.App_Code
                 scores[Array.IndexOf(cMap.arr10Stems, aStand.stem) / 2].StemElementTotalScore += aStand.stemScore;
                 string[] hiddenStems = { aStand.branchHiddenStem1, aStand.branchHiddenStem2, aStand.branchHiddenStem3 };
                 int[] hiddenScores = { aStand.branchHiddenStem1Score, aStand.branchHiddenStem2Score, aStand.branchHiddenStem3Score };
-                for (int i = 0; i < 3; i++)
+                for (int i = 0; i < hiddenStems.Length; i++)
                 {
                     if (hiddenStems[i] != "")
                     {
@@ -87,7 +87,7 @@ namespace WPF_8words_T2_Distributable.App_Code
             }
             int dayElement = Array.IndexOf(cMap.arr10Stems, this.dayStand.stem) / 2;
             int all = 0;
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < scores.Length; i++)
             {
                 scores[i].Five10GodName = godNames[(i - dayElement + 5) % 5];
                 all += scores[i].StemElementTotalScore + scores[i].BranchElementTotalScore;
